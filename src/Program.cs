@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+namespace spineheal
+{
+    class Program
+    {
+        static void Main()
+        {
+            string path1 = Directory.GetCurrentDirectory();
+            string[] json_file = Directory.GetFiles(path1, "*.json");
+
+            // Without a matching file, index zero throws; with several, the order decides which
+            // single file is edited.
+            StreamReader sr = new StreamReader(json_file[0]);
+            string data = sr.ReadToEnd();
+            sr.Close();
+            // Removes only this exact skeleton entry with its leading comma; the dots and slash
+            // are regex metacharacters, so other spacing or versions stay unchanged.
+            data = Regex.Replace(data, ",\"skeleton\":{\"spine\":\"3.3.07\",\"images\":\"./image/\"}", "");
+
+            StreamWriter sw = new StreamWriter(json_file[0]);
+            sw.Write(data);
+            sw.Close();
+
+            string[] atlas_file = Directory.GetFiles(path1, "*.atlas");
+            string data2 = Path.Combine(Path.GetDirectoryName(atlas_file[0]), Regex.Replace(Path.GetFileName(atlas_file[0]), "_tex", ""));
+            // Throws if the new name already exists.
+            File.Move(atlas_file[0], data2);
+        }
+    }
+}
