@@ -9,9 +9,11 @@ namespace spineheal
         {
             string path1 = Directory.GetCurrentDirectory();
             string[] json_file = Directory.GetFiles(path1, "*.json");
+            string[] atlas_file = Directory.GetFiles(path1, "*.atlas");
+            string data2 = Path.Combine(Path.GetDirectoryName(atlas_file[0]), Regex.Replace(Path.GetFileName(atlas_file[0]), "_tex", ""));
 
-            // Without a matching file, index zero throws; with several, the order decides which
-            // single file is edited.
+            // Without a matching json or atlas file, index zero throws before either is changed; with
+            // several, the order decides which single file is edited.
             StreamReader sr = new StreamReader(json_file[0]);
             string data = sr.ReadToEnd();
             sr.Close();
@@ -23,8 +25,6 @@ namespace spineheal
             sw.Write(data);
             sw.Close();
 
-            string[] atlas_file = Directory.GetFiles(path1, "*.atlas");
-            string data2 = Path.Combine(Path.GetDirectoryName(atlas_file[0]), Regex.Replace(Path.GetFileName(atlas_file[0]), "_tex", ""));
             // Throws if the new name already exists.
             File.Move(atlas_file[0], data2);
         }
