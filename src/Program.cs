@@ -7,10 +7,10 @@ namespace spineheal
     {
         static void Main()
         {
-            string path1 = Directory.GetCurrentDirectory();
-            string[] json_file = Directory.GetFiles(path1, "*.json");
-            string[] atlas_file = Directory.GetFiles(path1, "*.atlas");
-            string data2 = Path.Combine(Path.GetDirectoryName(atlas_file[0]), Regex.Replace(Path.GetFileName(atlas_file[0]), "_tex", ""));
+            string folder = Directory.GetCurrentDirectory();
+            string[] json_file = Directory.GetFiles(folder, "*.json");
+            string[] atlas_file = Directory.GetFiles(folder, "*.atlas");
+            string new_atlas_file = Path.Combine(Path.GetDirectoryName(atlas_file[0]), Regex.Replace(Path.GetFileName(atlas_file[0]), "_tex", ""));
 
             // Without a matching json or atlas file, index zero throws before either is changed; with
             // several, the order decides which single file is edited.
@@ -26,7 +26,7 @@ namespace spineheal
             sw.Close();
 
             // Throws if the new name already exists.
-            File.Move(atlas_file[0], data2);
+            File.Move(atlas_file[0], new_atlas_file);
         }
     }
 }
